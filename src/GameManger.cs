@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameManger : MonoBehaviour
+{
+    public GameObject[] car;
+}
