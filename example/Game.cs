@@ -34,7 +34,7 @@ public class Game
         string arg = words.Length > 1 ? words[1] : "";
         if (words[0] == "") return;
         if (words[0] == "escape") Engine.Press(KeyCode.Escape);
-        else if (words[0] == "wait") Engine.Advance(double.Parse(arg));
+        else if (words[0] == "wait") Engine.Advance(decimal.Parse(arg));
         else if (words[0] == "state") State();
         else if (menu != null && words[0] == "click") menu.menu.Buttons(arg);
         else if (menu != null && words[0] == "level") Level(int.Parse(arg));

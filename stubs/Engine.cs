@@ -13,8 +13,8 @@ namespace UnityEngine
         public static bool running;
         public static string sceneToLoad;
         public static KeyCode keyDown;
-        static double clock;
-        static readonly List<(double due, MonoBehaviour script, string method)> invokes = new List<(double, MonoBehaviour, string)>();
+        static decimal clock;
+        static readonly List<(decimal due, MonoBehaviour script, string method)> invokes = new List<(decimal, MonoBehaviour, string)>();
 
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
@@ -77,16 +77,17 @@ namespace UnityEngine
 
         internal static void Schedule(MonoBehaviour script, string method, float delay)
         {
-            invokes.Add((clock + delay, script, method));
+            invokes.Add((clock + (decimal)delay, script, method));
         }
 
         // Lets real seconds pass; the clock runs at Time.timeScale, so Invokes wait while it is 0.
-        public static void Advance(double seconds)
+        // Decimal, so that waits such as 0.9 and 0.1 add up to a delay exactly.
+        public static void Advance(decimal seconds)
         {
             while (Time.timeScale > 0f && invokes.Count > 0)
             {
                 var next = invokes.OrderBy(i => i.due).First();
-                double wait = (next.due - clock) / Time.timeScale;
+                decimal wait = (next.due - clock) / (decimal)Time.timeScale;
                 if (wait > seconds)
                     break;
                 seconds -= wait;
@@ -94,7 +95,7 @@ namespace UnityEngine
                 invokes.Remove(next);
                 Call(next.script, next.method);
             }
-            clock += seconds * Time.timeScale;
+            clock += seconds * (decimal)Time.timeScale;
         }
 
         internal static void Unload(string scene)
