@@ -226,9 +226,9 @@ public class LevelComplete : MonoBehaviour {
 			}
 			else if (MainMenu.Level == 5) {
 				obj.gameObject.SetActive(false);
-				gamemanager.car[3].GetComponent<RCCCarControllerV2>().canControl=false;
-				gamemanager.car[3].GetComponent<RCCCarControllerV2>().runEngineAtAwake=false;
-				gamemanager.car[3].GetComponent<RCCCarControllerV2>().engineRunning=false;
+				gamemanager.car[20].GetComponent<RCCCarControllerV2>().canControl=false;
+				gamemanager.car[20].GetComponent<RCCCarControllerV2>().runEngineAtAwake=false;
+				gamemanager.car[20].GetComponent<RCCCarControllerV2>().engineRunning=false;
 				RCCCarCamera camera; 
 				camera =	GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
 				camera.playerCar =	gamemanager.car[4].transform;
