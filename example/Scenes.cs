@@ -18,8 +18,8 @@ public class MenuScene
         menu.LevelSelection1 = Scenes.Hidden("level selection");
         menu.ExitPenal = Scenes.Hidden("exit");
         menu.Loading = Scenes.Hidden("loading");
-        menu.musicOn = new GameObject("music on");
-        menu.musicOff = new GameObject("music off");
+        menu.musicOn = Scenes.Hidden("music on");
+        menu.musicOff = Scenes.Hidden("music off");
         menu._removeAdds = new GameObject("remove ads");
         menu._unlockLevels = new GameObject("unlock levels");
         for (int i = 1; i <= 20; i++)

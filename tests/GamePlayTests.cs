@@ -52,7 +52,11 @@ public class GamePlayTests : Play
     public void ParkingCompletesTheLevelThenPausesWithAnAd()
     {
         PlayLevel(1);
-        Do("park 1", "wait 2", "park 2", "wait 1.9");
+        Do("park 1");
+        Assert.False(Car(0).canControl || Car(0).engineRunning || Points[0].activeSelf);
+        Assert.True(Car(1).canControl && Car(1).engineRunning);
+        Assert.Same(Car(1).transform, game.level.camera.playerCar);
+        Do("wait 2", "park 2", "wait 1.9");
         Assert.False(game.level.gamePlay.CompletePenal.activeSelf);
         Do("wait 0.1");
         Assert.True(game.level.gamePlay.CompletePenal.activeSelf);

@@ -11,6 +11,7 @@ public class MenuTests : Play
     public void FirstRunOpensTheMenuWithEverythingOffered()
     {
         Time.timeScale = 0f;
+        AudioListener.pause = true;
         Do();
         Assert.Equal(1, PlayerPrefs.GetInt("levels"));
         Assert.Equal(1f, Time.timeScale);
@@ -34,7 +35,7 @@ public class MenuTests : Play
     public void ButtonsAndEscapeSwitchPanels()
     {
         Do("click play");
-        Assert.True(Menu.LevelSelection1.activeSelf);
+        Assert.True(Menu.LevelSelection1.activeSelf && !Menu.MenuPenal.activeSelf);
         Do("click back");
         Assert.True(Menu.MenuPenal.activeSelf && !Menu.LevelSelection1.activeSelf);
         Do("click exit");
