@@ -9,16 +9,16 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public static List<GameObject> objects = new List<GameObject>();
-        public static bool running;
+        internal static List<GameObject> objects = new List<GameObject>();
+        internal static bool running;
         public static string sceneToLoad;
-        public static KeyCode keyDown;
+        internal static KeyCode keyDown;
         static decimal clock;
         static readonly List<(decimal due, MonoBehaviour script, string method)> invokes = new List<(decimal, MonoBehaviour, string)>();
 
         const BindingFlags AnyInstance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
-        public static void Call(object target, string methodName, object value = null)
+        internal static void Call(object target, string methodName, object value = null)
         {
             MethodInfo method = target.GetType().GetMethod(methodName, AnyInstance);
             if (method != null)
