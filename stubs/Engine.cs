@@ -42,12 +42,8 @@ namespace UnityEngine
                     Call(script, "Awake");
                     Call(script, "OnEnable");
                 }
-            foreach (GameObject o in objects.ToList())
-                foreach (MonoBehaviour script in o.GetComponents<MonoBehaviour>().Where(s => o.activeSelf && !s.started))
-                {
-                    script.started = true;
-                    Call(script, "Start");
-                }
+            foreach (GameObject o in objects.Where(o => o.activeSelf).ToList())
+                StartScripts(o);
         }
 
         internal static void Enable(GameObject o)
@@ -59,6 +55,12 @@ namespace UnityEngine
                 script.awoken = true;
                 Call(script, "OnEnable");
             }
+            StartScripts(o);
+        }
+
+        // Start, once, to the scripts of an active object.
+        static void StartScripts(GameObject o)
+        {
             foreach (MonoBehaviour script in o.GetComponents<MonoBehaviour>().Where(s => !s.started))
             {
                 script.started = true;

@@ -7,6 +7,14 @@ public class GamePlayTests : Play
 {
     GameObject[] Points { get { return game.level.parkingPoints; } }
 
+    // The parked car lost control and engine, its point is hidden, and the next car is driven and followed.
+    void AssertHandedOver(int parked, int next, GameObject point)
+    {
+        Assert.False(Car(parked).canControl || Car(parked).engineRunning || point.activeSelf);
+        Assert.True(Car(next).canControl && Car(next).engineRunning);
+        Assert.Same(Car(next).transform, game.level.camera.playerCar);
+    }
+
     [Fact]
     public void LevelLayoutEnablesOnlyTheLevelsObjects()
     {
@@ -23,14 +31,10 @@ public class GamePlayTests : Play
     {
         PlayLevel(5);
         Do("park 1");
-        Assert.False(Car(21).canControl || Car(21).engineRunning || Points[0].activeSelf);
-        Assert.True(Car(20).canControl && Car(20).engineRunning);
-        Assert.Same(Car(20).transform, game.level.camera.playerCar);
+        AssertHandedOver(21, 20, Points[0]);
         Assert.False(Points[1].activeSelf);
         Do("wait 2", "park 2");
-        Assert.False(Car(20).canControl || Car(20).engineRunning || Points[1].activeSelf);
-        Assert.True(Car(4).canControl && Car(4).engineRunning);
-        Assert.Same(Car(4).transform, game.level.camera.playerCar);
+        AssertHandedOver(20, 4, Points[1]);
         Assert.True(Points[2].activeSelf && game.level.ramp.activeSelf);
         Do("park 3", "wait 2");
         Assert.True(game.level.gamePlay.CompletePenal.activeSelf);
@@ -53,9 +57,7 @@ public class GamePlayTests : Play
     {
         PlayLevel(1);
         Do("park 1");
-        Assert.False(Car(0).canControl || Car(0).engineRunning || Points[0].activeSelf);
-        Assert.True(Car(1).canControl && Car(1).engineRunning);
-        Assert.Same(Car(1).transform, game.level.camera.playerCar);
+        AssertHandedOver(0, 1, Points[0]);
         Do("wait 2", "park 2", "wait 1.9");
         Assert.False(game.level.gamePlay.CompletePenal.activeSelf);
         Do("wait 0.1");
