@@ -13,7 +13,7 @@ public class FlightWaypoint : MonoBehaviour {
         if (_status == false) {
             // The tag is read from the collider's parent, so the plane's colliders sit on children
             // of the tagged object.
-            if (_other.gameObject.transform.parent.tag == "Focker") {
+            if (_other.gameObject.transform.parent != null && _other.gameObject.transform.parent.tag == "Focker") {
                 _localSpriteRenderer.color = Color.green;
             }
         }

@@ -231,9 +231,9 @@ public class LevelComplete : MonoBehaviour {
 				gamemanager.car[20].GetComponent<RCCCarControllerV2>().engineRunning=false;
 				RCCCarCamera camera; 
 				camera =	GameObject.FindGameObjectWithTag ("MainCamera").GetComponent<RCCCarCamera>();
-				camera.playerCar =	gamemanager.car[4].transform;
-				gamemanager.car[4].GetComponent<RCCCarControllerV2>().canControl=true;
-				gamemanager.car[4].GetComponent<RCCCarControllerV2>().KillOrStartEngine();
+				camera.playerCar =	gamemanager.car[19].transform;
+				gamemanager.car[19].GetComponent<RCCCarControllerV2>().canControl=true;
+				gamemanager.car[19].GetComponent<RCCCarControllerV2>().KillOrStartEngine();
 				parking3.SetActive(true);
 				Ramp.SetActive(true);
 			}

@@ -34,7 +34,7 @@ public class GamePlayTests : Play
         AssertHandedOver(21, 20, Points[0]);
         Assert.False(Points[1].activeSelf);
         Do("wait 2", "park 2");
-        AssertHandedOver(20, 4, Points[1]);
+        AssertHandedOver(20, 19, Points[1]);
         Assert.True(Points[2].activeSelf && game.level.ramp.activeSelf);
         Do("park 3", "wait 2");
         Assert.True(game.level.gamePlay.CompletePenal.activeSelf);
