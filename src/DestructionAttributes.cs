@@ -35,12 +35,12 @@ public class DestructionAttributes : MonoBehaviour {
         _controller.enabled = false;
 
         //disabling plane's propeller
-        AeroplanePropellerAnimator[] _localPropellerAnimator = gameObject.GetComponents<AeroplanePropellerAnimator>();
-        foreach (AeroplanePropellerAnimator item in _localPropellerAnimator) {
+        AeroplanePropellerAnimator[] _localPropellerAnimators = gameObject.GetComponents<AeroplanePropellerAnimator>();
+        foreach (AeroplanePropellerAnimator item in _localPropellerAnimators) {
             item.enabled = false;
         }
         //disblaing plane's sound
-        AudioSource[] _localAudioSources = gameObject.GetComponents<AudioSource>();;
+        AudioSource[] _localAudioSources = gameObject.GetComponents<AudioSource>();
         foreach (AudioSource item in _localAudioSources) {
             // Skip the source added in Start so the crash clip below still plays while every other
             // sound on the plane is silenced.

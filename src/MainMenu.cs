@@ -36,7 +36,7 @@ public class MainMenu : MonoBehaviour
             LevelSelection1.SetActive(true);
             MenuPenal.SetActive(false);
         }
-        IsMusicOn = PlayerPrefs.GetInt("music") == 0 ? true : false;
+        IsMusicOn = PlayerPrefs.GetInt("music") == 0;
 
         if (IsMusicOn)
         {
