@@ -37,11 +37,7 @@ namespace UnityEngine
             running = true;
             foreach (GameObject o in objects.ToList())
                 foreach (MonoBehaviour script in o.GetComponents<MonoBehaviour>().Where(s => o.activeSelf && !s.awoken))
-                {
-                    script.awoken = true;
-                    Call(script, "Awake");
-                    Call(script, "OnEnable");
-                }
+                    Wake(script);
             foreach (GameObject o in objects.Where(o => o.activeSelf).ToList())
                 StartScripts(o);
         }
@@ -49,13 +45,19 @@ namespace UnityEngine
         internal static void Enable(GameObject o)
         {
             foreach (MonoBehaviour script in o.GetComponents<MonoBehaviour>())
-            {
-                if (!script.awoken)
-                    Call(script, "Awake");
-                script.awoken = true;
-                Call(script, "OnEnable");
-            }
+                Wake(script);
             StartScripts(o);
+        }
+
+        // Awake, once, then OnEnable, each time the script's object becomes active.
+        static void Wake(MonoBehaviour script)
+        {
+            if (!script.awoken)
+            {
+                script.awoken = true;
+                Call(script, "Awake");
+            }
+            Call(script, "OnEnable");
         }
 
         // Start, once, to the scripts of an active object.
